@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.Serialization;
+using System.Windows;
+using System.Xml;
+
+namespace RalneTec.model
+{
+    /// <summary>
+    /// Static Class, die komprimierte Files einliest und deserialisiert
+    /// </summary>
+    public static class Reader
+    {
+        /// <summary>
+        /// Öffnet das File, um Deserialisieren und Convertieren
+        /// </summary>
+        /// <param name="pathToRead"></param>
+        /// <param name="objectToRead"></param>
+        /// <param name="tempName"></param>
+        /// <returns></returns>
+        public static object ReadFile(string pathToRead, object objectToRead, string tempName)
+        {
+            // Decompresses to a temporary file, then deserialises from that file. Returns an
+            // object of the runtime type of objectToRead.
+            object obj;
+            var _temp = new FileInfo(pathToRead);
+
+            using (FileStream file = _temp.OpenRead())
+            {
+                // The temp name keeps concurrent reads of different files apart. The c:\temp
+                // folder must already exist.
+                string decompressedFile = $@"c:\temp\decomp{tempName}.txt";
+
+                using (FileStream decompressFile = File.Create(decompressedFile))
+                {
+                    using (GZipStream decompressionStream = new GZipStream(file, CompressionMode.Decompress))
+                    {
+                        try
+                        {
+                            decompressionStream.CopyTo(decompressFile);
+                        }
+                        catch (Exception e)
+                        {
+                            // A copy failure only shows a message, and the possibly partial file
+                            // is still deserialised below, where it will usually throw.
+                            MessageBox.Show(e.Message);
+                        }
+                    }
+                }
+
+                using (XmlReader reader = XmlReader.Create(decompressedFile))
+                {
+                    // objectToRead only supplies the type; its contents are never read.
+                    var json = new DataContractSerializer(objectToRead.GetType());
+                    obj = json.ReadObject(reader);
+                }
+                // The temp file is deleted only on success. If ReadObject throws, it stays on
+                // disk.
+                File.Delete(decompressedFile);
+            }
+            return obj;
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.Serialization;
+using System.Windows;
+using System.Xml;
+
+namespace RalneTec.model
+{
+    /// <summary>
+    /// Static Class die ein File Serializieren und Convertieren kann
+    /// </summary>
+    public static class Writer
+    {
+        /// <summary>
+        /// Schreibt in "pathToWrite" das convertierete und serialisierte Object von "objectosWrite"
+        /// </summary>
+        /// <param name="pathToWrite"></param>
+        /// <param name="objectToWrite"></param>
+        /// <param name="tempName"></param>
+        public static void WriteFile(string pathToWrite, object objectToWrite, string tempName)
+        {
+            // Fixed temp path shared by both write methods: two writes at once would overwrite
+            // each other. tempName is not used.
+            string path = @"c:\temp\gz.txt";
+            using (XmlWriter writer = XmlWriter.Create(path))
+            {
+                DataContractSerializer json = new DataContractSerializer(objectToWrite.GetType());
+                // Written as plain XML by DataContractSerializer; the variable name aside, no JSON
+                // is involved.
+                json.WriteObject(writer, objectToWrite);
+            }
+
+            FileInfo webDic = new FileInfo(path);
+            FileInfo webDicJson = new FileInfo(pathToWrite);
+
+            using (FileStream originalFileStream = webDic.OpenRead())
+            {
+                // Create truncates an existing target, so a failed copy leaves a broken file
+                // rather than the old one.
+                using (FileStream compressedFileStream = webDicJson.Create())
+                {
+                    // Disposing the GZipStream writes the gzip trailer. It must close before the
+                    // file stream, which the nesting ensures.
+                    using (GZipStream compressionStream = new GZipStream(compressedFileStream, CompressionMode.Compress))
+                    {
+                        try
+                        {
+                            originalFileStream.CopyTo(compressionStream);
+                        }
+                        catch (Exception e)
+                        {
+                            MessageBox.Show(e.Message);
+                        }
+
+                    }
+                }
+            }
+
+            File.Delete(path);
+        }
+
+        /// <summary>
+        /// Schreibt in "pathToWrite" die convertierete und serialisierte Collection
+        /// </summary>
+        /// <param name="pathToWrite"></param>
+        /// <param name="collection"></param>
+        /// <param name="collectionTypes"></param>
+        public static void WriteFileForCollection(string pathToWrite, object collection, object collectionTypes)
+        {
+            string path = @"c:\temp\gz.txt";
+            using (XmlWriter writer = XmlWriter.Create(path))
+            {
+                DataContractSerializer json = new DataContractSerializer(collection.GetType());
+                json.WriteObject(writer, collection);
+            }
+
+            FileInfo webDic = new FileInfo(path);
+            FileInfo webDicJson = new FileInfo(pathToWrite);
+
+            using (FileStream originalFileStream = webDic.OpenRead())
+            {
+                using (FileStream compressedFileStream = webDicJson.Create())
+                {
+                    using (GZipStream compressionStream = new GZipStream(compressedFileStream, CompressionMode.Compress))
+                    {
+                        try
+                        {
+                            originalFileStream.CopyTo(compressionStream);
+                        }
+                        catch (Exception e)
+                        {
+                            MessageBox.Show(e.Message);
+                        }
+
+                    }
+                }
+            }
+
+            File.Delete(path);
+        }
+    }
+}
