@@ -1,4 +1,5 @@
 using RalneTec.model;
+using RalneTec.ViewModel;
 using SimpleWifi;
 using System;
 using System.Collections.Generic;
@@ -35,13 +36,17 @@ namespace RalneTec {
             WebDictionary = new Dictionary<string, string>();
             
             InitializeComponent();
+            // Names inside the views' own name scopes, looked up by the view models through FindName.
+            RegisterName("EditorWindow", ProgramManager.EditorWindow);
+            RegisterName("OutlookListView", Members.OutlookListView);
             InitializeCommands();
             OverrideAppSettings();
-            CheckForCommandParameter();
             Height = AppSettings.Settings.AppHeight;
             Width = AppSettings.Settings.AppWidth;
             Top = AppSettings.Settings.AppTop;
             Left = AppSettings.Settings.AppLeft;
+            // After the size is set, so that a close right here stores the loaded size again.
+            CheckForCommandParameter();
             AppReference = this;
         }
 
@@ -66,7 +71,15 @@ namespace RalneTec {
         }
 
         private void Window_Closing (object sender, System.ComponentModel.CancelEventArgs e) {
+            AppSettings.Settings.AppHeight = (int)Height;
+            AppSettings.Settings.AppWidth = (int)Width;
+            AppSettings.Settings.AppTop = (int)Top;
+            AppSettings.Settings.AppLeft = (int)Left;
+            AppSettings.Settings.SaveConfigToDisk();
 
+            ((ProgramManagerViewModel)FindResource("ProgramManagerViewModel")).WriteFilesToDisk();
+            ((AutostartViewModel)FindResource("AutostartViewModel")).WriteFileToDisk();
+            ((MemberViewModel)FindResource("MemberViewModel")).WriteFileTodisk();
         }
 
         private void Button_Click (object sender, RoutedEventArgs e) {

@@ -199,6 +199,20 @@ namespace RalneTec.Command {
         }
 
         /// <summary>
+        /// Opens the application's settings. Closing the dialog with OK saves them.
+        /// </summary>
+        private static void ToolAdminsistrationExecute (object obj) {
+            ToolAdministrationDialog w = new ToolAdministrationDialog {
+                Owner = MainWindow.AppReference,
+                Top = MainWindow.AppReference.Top + 10,
+                Left = MainWindow.AppReference.Left + 30,
+                FontSize = MainWindow.AppReference.FontSize,
+                FontFamily = MainWindow.AppReference.FontFamily
+            };
+            if (w.ShowDialog() == true) AppSettings.Settings.SaveConfigToDisk();
+        }
+
+        /// <summary>
         /// Since the Application is not properly implement to Windows-Autorun-Function,
         /// a shortcut in the startup folder is used to start up automatically with windows.
         /// </summary>

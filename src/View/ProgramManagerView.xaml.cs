@@ -1,3 +1,5 @@
+using RalneTec.model;
+using RalneTec.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -68,6 +70,15 @@ namespace RalneTec.View
 		public ProgramManagerView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// A double-click starts the entry: the view model takes its type, path and arguments.
+        /// </summary>
+        private void ListViewItem_MouseDoubleClick( object sender, System.Windows.Input.MouseButtonEventArgs e )
+        {
+            ManagedApplication mApp = (ManagedApplication)( (ListViewItem)sender ).DataContext;
+            ( (ProgramManagerViewModel)DataContext ).ProgramManagerDoubleClick.Execute( System.Tuple.Create( mApp.AppType, mApp.Path, mApp.Args ) );
         }
 
     }

@@ -7,7 +7,7 @@ using System.Windows.Data;
 namespace RalneTec.ViewModel
 {
     /// <summary>
-    /// Edits the shared members.nlscco in the team directory, grouped by Unit and sorted by Unit,
+    /// Edits the shared members.ralnetec in the team directory, grouped by Unit and sorted by Unit,
     /// Lastname and Prename.
     /// </summary>
     public class MemberAdminModelView : NotifyBase
@@ -70,9 +70,8 @@ namespace RalneTec.ViewModel
         public MemberAdminModelView()
         {
             _parent = "DialogWindow";
-            // This is set here because a field initializer cannot read another instance field such
-            // as _teamDirectory.
-            _memberFile = Path.Combine(_teamDirectory, "members.nlscco");
+            // The master file that the manual update copies to every user.
+            _memberFile = AppSettings.MemberTeamPath;
             InitializeCommands();
             _members = new ALTAVELMemberCollection();
             // LoadFileFromDisk replaces _members with the result of ReadFile, so the view must be

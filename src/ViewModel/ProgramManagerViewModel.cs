@@ -243,12 +243,44 @@ namespace RalneTec.ViewModel
             }
         }
 
+        /// <summary>
+        /// The current entry gets the group chosen or typed in the MoveDialog.
+        /// </summary>
         private void MoveGroupExecute(object obj)
         {
+            ManagedApplication mApp = _programManagerView.CurrentItem as ManagedApplication;
+            if (mApp == null) return;
+
+            MoveDialog md = new MoveDialog(GetGroupList())
+            {
+                Owner = MainWindow.AppReference,
+                Top = MainWindow.AppReference.Top + 10,
+                Left = MainWindow.AppReference.Left + MainWindow.AppReference.ActualWidth / 2
+            };
+            if (md.ShowDialog() == true)
+            {
+                mApp.Group = md.GroupBox.Text;
+            }
         }
 
+        /// <summary>
+        /// Fills the WebDictionary again from the favicons stored as host.png, then works out the
+        /// icons of all entries again and shows them.
+        /// </summary>
         private void ReloadDictionaryExecute(object obj)
         {
+            MainWindow.WebDictionary.Clear();
+            foreach (string file in Directory.GetFiles(AppSettings.FavIconPath, "*.png"))
+            {
+                MainWindow.WebDictionary.Add(Path.GetFileNameWithoutExtension(file), file);
+            }
+
+            foreach (ManagedApplication ma in _managedApplications)
+            {
+                ma.SetImages();
+            }
+            ProgramManagerView.Refresh();
+            LogConsole.Log("Wörterbuch neu geladen", LogConsole.LogLevel.Detail);
         }
 
         private void AddFolderExecute(object obj)
@@ -330,7 +362,7 @@ namespace RalneTec.ViewModel
             //Commands initialisieren
             InitializeCommands();
             _managedApplications = new ManagedAppCollection();
-            LoadTestData();
+            LoadFilesFromDisk();
             _programManagerView = new ListCollectionView(_managedApplications);
         }
         #endregion

@@ -6,7 +6,8 @@ namespace RalneTec.converter
 {
     /// <summary>
     /// Maps a stored size step to a tile edge length and back. Step 4 has no entry of its own, so
-    /// it and any unknown step fall to 150 and come back as 4.
+    /// it and any unknown step fall to 150 and come back as 4. The length is a double, the type of a
+    /// WPF size.
     /// </summary>
     internal class AppWidthAndHeightToSizeConverter : IValueConverter
     {
@@ -21,7 +22,7 @@ namespace RalneTec.converter
                 6 => 210,
                 7 => 240,
                 8 => 280,
-                _ => 150
+                _ => 150d
             };
         }
 

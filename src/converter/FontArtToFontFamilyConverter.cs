@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
+using FontFamily = System.Windows.Media.FontFamily;
 
 namespace RalneTec.converter
 {

@@ -34,9 +34,10 @@ namespace RalneTec.dialog
         /// <summary>
         /// Versetzt die Richtige TextBox in den Fokus, so dass der Inhalt beim GotFocus schnell geändert werden kann
         /// </summary>
-        public void SetFocus()
+        public async void SetFocus()
         {
-            System.Threading.Tasks.Task.Delay(300);
+            // Waits until the "Neu" command has made the new entry current, then selects its text.
+            await System.Threading.Tasks.Task.Delay(300);
             FocusOption.Focus();
             FocusOption.SelectAll();
         }

@@ -67,9 +67,6 @@ namespace RalneTec.model
 
     }
 
-    // Aufzählung der einzelnen Abteilungen bei ALTAVEL
-    public enum ALTAVELUnit { SIS, SAS, LiftMa, POL, OeRR, LocMa, DiLe, Custom }
-
     /// <summary>
     /// MarkupExtension, die die ALTAVELUnit Enumeration wiederspiegelt, um damit Dynamisch ComboBoxen zu füllen
     /// </summary>

@@ -78,6 +78,11 @@ namespace RalneTec.model
         private byte _managedAppImageSize;
         private byte _managedImageAlignment;
 
+        //Oberfläche
+        private bool _isAdminAppEnabled;
+        private int _bubbleButtonMargin = 2;
+        private int _windowButtonPadding = 2;
+
         private static string _autostartFilter = "RALNETEC|*.nlscca";
         private static string _programManagerFilter = "RALNETEC|*.nlsccp";
 
@@ -520,6 +525,27 @@ namespace RalneTec.model
         {
             get { return _managedImageAlignment; }
             set { this.SetField(ref this._managedImageAlignment, value); }
+        }
+
+        //Administrator-Tools eingeblendet
+        public bool IsAdminAppEnabled
+        {
+            get { return _isAdminAppEnabled; }
+            set { this.SetField(ref _isAdminAppEnabled, value); }
+        }
+
+        //Außenabstand der AppBubbleButtons
+        public int BubbleButtonMargin
+        {
+            get { return _bubbleButtonMargin; }
+            set { this.SetField(ref _bubbleButtonMargin, value); }
+        }
+
+        //Innenabstand der AppBubbleButtons
+        public int WindowButtonPadding
+        {
+            get { return _windowButtonPadding; }
+            set { this.SetField(ref _windowButtonPadding, value); }
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ namespace RalneTec.model
         /// <summary>
         /// Setzt die IconSource passend zum ApplicationTyp
         /// </summary>
-        private void SetImages()
+        internal void SetImages()
         {
             switch (_appType)
             {
@@ -167,8 +167,8 @@ namespace RalneTec.model
                     break;
 
                 default:
-                    _webIconSource = "pack://application:,,,/images/others/404.png";
-                    _imageIconSource = "pack://application:,,,/images/others/404.png";
+                    _webIconSource = "pack://application:,,,/images/other/404.png";
+                    _imageIconSource = "pack://application:,,,/images/other/404.png";
                     break;
             }
         }
