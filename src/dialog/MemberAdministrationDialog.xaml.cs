@@ -43,8 +43,8 @@ namespace RalneTec.dialog
         }
 
         /// <summary>
-        /// Neu only moves focus to the first text box with its text selected, ready for a new
-        /// entry.
+        /// Neu's handler moves focus to the first text box with its text selected, ready for the
+        /// new entry that the button's NewCommand adds.
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
