@@ -28,6 +28,7 @@ namespace RalneTec.Tests
             s.ManagedAppWidth = 6;
             s.ManagedAppHeight = 2;
             s.ManagedAppImageSize = 7;
+            s.ManagedAppOffset = 6;
             s.SaveConfigToDisk();
 
             s.AppWidth = 1;
@@ -36,6 +37,7 @@ namespace RalneTec.Tests
             s.IsStartetWithWindows = false;
             s.ExecuteAutostartWithAppStart = false;
             s.ManagedAppWidth = 1;
+            s.ManagedAppOffset = 1;
             AppSettings.LoadExistingConfig(s);
 
             Assert.Same(s, AppSettings.Settings);
@@ -50,6 +52,8 @@ namespace RalneTec.Tests
             Assert.Equal(6, s.ManagedAppWidth);
             Assert.Equal(2, s.ManagedAppHeight);
             Assert.Equal(7, s.ManagedAppImageSize);
+            Assert.Equal(6, s.ManagedAppOffset);
+            Assert.Equal(18, s.ManagedAppFontSize);
         }
 
         [Fact]

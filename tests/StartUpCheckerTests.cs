@@ -21,6 +21,7 @@ namespace RalneTec.Tests
             Assert.True(Directory.Exists(AppSettings.RoamingDirectory));
             Assert.True(Directory.Exists(AppSettings.FavIconPath));
             Assert.True(Directory.Exists(AppSettings.DataPath));
+            Assert.True(Directory.Exists(@"c:\temp"));
         }
     }
 }

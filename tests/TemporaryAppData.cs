@@ -10,7 +10,8 @@ namespace RalneTec.Tests
     /// <summary>
     /// Points the application-data folder (Mono takes it from XDG_CONFIG_HOME) at a new temporary
     /// folder before AppSettings first works out its paths, so that no test writes into the home
-    /// folder. Every test class calls Use in its constructor.
+    /// folder. It is also the current folder, where Mono makes the code's c:\temp folder. Every
+    /// test class calls Use in its constructor.
     /// </summary>
     internal static class TemporaryAppData
     {
@@ -19,6 +20,7 @@ namespace RalneTec.Tests
             string folder = Path.Combine(Path.GetTempPath(), "RalneTec.Tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            Environment.CurrentDirectory = folder;
         }
 
         public static void Use()

@@ -7,9 +7,8 @@ using System.Xml;
 namespace RalneTec.model
 {
     /// <summary>
-    /// Serialized with DataContractSerializer. Members without [DataMember], such as
-    /// ManagedAppOffset and the paths, are not written. Renaming a Name breaks reading existing
-    /// settings files.
+    /// Serialized with DataContractSerializer. Members without [DataMember], such as the paths,
+    /// are not written. Renaming a Name breaks reading existing settings files.
     /// </summary>
     [DataContract]
     public class AppSettings : NotifyBase
@@ -223,8 +222,7 @@ namespace RalneTec.model
             Settings.ManagedAppFontSize = s._managedAppFontSize;
             Settings.ManagedAppHeight = s._managedAppHeight;
             Settings.ManagedAppImageSize = s._managedAppImageSize;
-            // Offset is not serialized, so after reading a file it is 0. ManagedAppFontSize then
-            // ends up as FontSize - 4, e.g. 12 gives 8.
+            // Setting the offset recomputes ManagedAppFontSize as Offset + FontSize - 4.
             Settings.ManagedAppOffset = s._managedAppOffset;
             Settings.ManagedAppWidth = s._managedAppWidth;
             Settings.ManagedAppImageAlignment = s.ManagedAppImageAlignment;
@@ -503,6 +501,7 @@ namespace RalneTec.model
         }
 
         //Abstand der in einem unterstehenden Feld eingebettet ist
+        [DataMember]
         public byte ManagedAppOffset
         {
             get { return this._managedAppOffset; }

@@ -29,7 +29,7 @@ namespace RalneTec.model
             using (FileStream file = _temp.OpenRead())
             {
                 // The temp name keeps concurrent reads of different files apart. The c:\temp
-                // folder must already exist.
+                // folder is made by StartUpChecker at start.
                 string decompressedFile = $@"c:\temp\decomp{tempName}.txt";
 
                 using (FileStream decompressFile = File.Create(decompressedFile))

@@ -12,10 +12,12 @@ namespace RalneTec.model
         /// </summary>
         public static void CheckStartUpFiles()
         {
-            // Creates the three application folders when they are absent.
+            // Creates the three application folders, and the c:\temp folder that Reader and Writer
+            // use for their temporary files, when they are absent.
             string roamingDir = AppSettings.RoamingDirectory;
             string favIconDir = AppSettings.FavIconPath;
             string dataPath = AppSettings.DataPath;
+            string tempDir = @"c:\temp";
 
             // CreateDirectory also builds missing parent folders and does nothing for existing
             // ones, so the Exists checks only skip the call.
@@ -27,6 +29,9 @@ namespace RalneTec.model
 
             if (!Directory.Exists(dataPath))
                 Directory.CreateDirectory(dataPath);
+
+            if (!Directory.Exists(tempDir))
+                Directory.CreateDirectory(tempDir);
         }
     }
 }
