@@ -25,7 +25,7 @@ namespace RalneTec {
 
             for (int i = 1; i < commandParams.Length; i++) {
                 if (commandParams[i] == "WindowsAutostartTrue") {
-                    if (!AppSettings.Settings.IsStartetWithWindows) Close();
+                    if (!AppSettings.Settings.IsStartetWithWindows) Application.Current.Shutdown();
                 }
             }
         }
@@ -45,7 +45,8 @@ namespace RalneTec {
             Width = AppSettings.Settings.AppWidth;
             Top = AppSettings.Settings.AppTop;
             Left = AppSettings.Settings.AppLeft;
-            // After the size is set, so that a close right here stores the loaded size again.
+            // After the size is set, so that the shutdown it may start stores the loaded size again
+            // when it closes the window.
             CheckForCommandParameter();
             AppReference = this;
         }

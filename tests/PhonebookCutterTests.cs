@@ -1,6 +1,5 @@
 using RalneTec.FileConverter;
 using RalneTec.model;
-using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -31,11 +30,13 @@ namespace RalneTec.Tests
         }
 
         [Fact]
-        public void ALineWithFewerThanEightFieldsThrows()
+        public void ShortAndBlankLinesAreSkipped()
         {
-            string path = WriteLines("a§b§c§d§e§f§g§Germany", "a§b§c");
+            string path = WriteLines("a§b§c", "a§b§c§d§e§f§g§Germany", "");
 
-            Assert.Throws<IndexOutOfRangeException>(() => PhonebookCutter.ConvertTextFileToPhonebookCollection(path));
+            PhoneEntryCollection entries = PhonebookCutter.ConvertTextFileToPhonebookCollection(path);
+
+            Assert.Equal(new[] { "Nachname2" }, entries.Select(e => e.Lastname));
         }
     }
 }

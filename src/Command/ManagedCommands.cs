@@ -64,15 +64,17 @@ namespace RalneTec.Command {
 
 
             List<AccessPoint> accessPoints = WIFI.GetAccessPoints();
+            bool connected = false;
 
             foreach (AccessPoint ap in accessPoints) {
                 if (ap.Name == "M-Gas") {
-                    if (ConnectToWLAN(ap)) break;
+                    connected = ConnectToWLAN(ap);
+                    if (connected) break;
                 }
             }
 
             await Task.Delay(10000);
-            LogConsole.Log("Connection Established!", LogConsole.LogLevel.Warning);
+            LogConsole.Log(connected ? "Connection Established!" : "Connection to M-Gas failed!", LogConsole.LogLevel.Warning);
             LogConsole.Log("DO NOT FORGET TO RESET TO NORMAL-MODE AFTERWARDS!", LogConsole.LogLevel.Warning);
 
             try {
@@ -101,7 +103,9 @@ namespace RalneTec.Command {
                 }
                 var p = Process.GetCurrentProcess();
 
-                string args = AppDomain.CurrentDomain.BaseDirectory + " " + AppSettings.Settings.Version + " " + updateVersion + " " + p.Id;
+                // The folder is quoted, so that one with spaces stays one argument. It ends in a
+                // backslash, which is doubled so that it does not escape the closing quote.
+                string args = "\"" + AppDomain.CurrentDomain.BaseDirectory + "\\\" " + AppSettings.Settings.Version + " " + updateVersion + " " + p.Id;
 
                 Process.Start(@"G:\TEAM\EAV\V-N\NT\NTS\NTS-R\05_Kollektiv\Programme\RALNETEC\Release\latest\RalneTecUpdate.exe", args);
 
@@ -160,7 +164,7 @@ namespace RalneTec.Command {
             if (!Directory.Exists(path)) Directory.CreateDirectory(path);
             if (!File.Exists(filePath)) File.Create(filePath).Close();
 
-            using (FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate)) {
+            using (FileStream fs = new FileStream(filePath, FileMode.Create)) {
                 l.SelectAll();
                 l.Selection.Save(fs, DataFormats.Rtf);
             }
@@ -215,6 +219,7 @@ namespace RalneTec.Command {
         /// <summary>
         /// Since the Application is not properly implement to Windows-Autorun-Function,
         /// a shortcut in the startup folder is used to start up automatically with windows.
+        /// With the setting off, the shortcut is removed.
         /// </summary>
         /// <param name="obj"></param>
         private static void StartWithWindowsExecute (object obj) {
@@ -228,10 +233,10 @@ namespace RalneTec.Command {
         #region Others
 
         private static void CreateStartUpAutostart () {
+            string pathTostartUp = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
+            string linkName = pathTostartUp + @"\RalneTecAutostarter_v2.lnk";
             if (AppSettings.Settings.IsStartetWithWindows) {
-                string pathTostartUp = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
                 if (File.Exists(pathTostartUp + @"\RalneTecAutostarter_v1.lnk")) File.Delete(pathTostartUp + @"\RalneTecAutostarter_v1.lnk");
-                string linkName = pathTostartUp + @"\RalneTecAutostarter_v2.lnk";
 
                 IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
 
@@ -243,7 +248,7 @@ namespace RalneTec.Command {
                 shortcut.Description = "A little Shortcut to start the App on Windows Startup.";
                 shortcut.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 shortcut.Save();
-            }
+            } else if (File.Exists(linkName)) File.Delete(linkName);
         }
 
         #endregion

@@ -20,13 +20,12 @@ namespace RalneTec.FileConverter
                 while (!fileReader.EndOfStream)
                 {
                     var line = fileReader.ReadLine();
-                    // A line with fewer than eight fields throws IndexOutOfRangeException and
-                    // aborts the whole import.
                     string[] temp = line.Split('§');
 
-                    // Only rows whose eighth field is exactly "Germany" are kept. Entries are
+                    // Only rows whose eighth field is exactly "Germany" are kept, so a line with
+                    // fewer than eight fields, such as a blank one, is skipped. Entries are
                     // placeholders numbered by the source line.
-                    if(temp[7] == "Germany")
+                    if(temp.Length > 7 && temp[7] == "Germany")
                         collection.Add(new PhonebookEntry($"Nachname{i}", $"vorname{i}", $"{i}_Company", $"unit{i}",
                             "", "", "", "", "", "", " ", "", "", "", ""));
 

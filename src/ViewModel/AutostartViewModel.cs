@@ -129,8 +129,8 @@ namespace RalneTec.ViewModel
             {
                 //FileVersion 1
                 ManagedAppCollection loadedCollection = Reader.ReadFile(dlgOpen.FileName, _autostarts, "app") as ManagedAppCollection;
-                // This stays Override unless the dialog returns a choice, so cancelling the dialog
-                // still replaces the current list.
+                // This stays Override when the dialog is not shown. Cancelling the dialog loads
+                // nothing.
                 OverrideDialog.OverrideMode _overrideMode = OverrideDialog.OverrideMode.Override;
 
                 // The dialog appears only when both lists have entries. Loading an empty file
@@ -146,6 +146,8 @@ namespace RalneTec.ViewModel
 
                     if (dlg.ShowDialog() == true)
                         _overrideMode = dlg.OverrideResult;
+                    else
+                        return;
                 }
                 // Any other mode appends the loaded entries after the existing ones. Duplicates
                 // are not filtered.
@@ -325,14 +327,14 @@ namespace RalneTec.ViewModel
         {
             //Wait without blocking UI & other Threads
             await System.Threading.Tasks.Task.Delay(4000);
-            //start execution in a Thread
-            await System.Threading.Tasks.Task.Run(() => Execute());
+            // Continues on the UI thread, where the list is edited and the console logs.
+            Execute();
         }
 
         private async void Execute()
         {
-            // The setting is read after the first 4-second wait, not at construction. The launches
-            // then run on a pool thread, not the UI thread.
+            // The setting is read after the first 4-second wait, not at construction. The list is
+            // then gone through on the UI thread; Executioner starts each entry on a pool thread.
             if (AppSettings.Settings.ExecuteAutostartWithAppStart)
             {
                 await System.Threading.Tasks.Task.Delay(5000);

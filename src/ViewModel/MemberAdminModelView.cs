@@ -1,7 +1,6 @@
 using RalneTec.Command;
 using RalneTec.model;
 using System.IO;
-using System.Threading.Tasks;
 using System.Windows.Data;
 
 namespace RalneTec.ViewModel
@@ -34,12 +33,12 @@ namespace RalneTec.ViewModel
         }
 
         /// <summary>
-        /// The write runs on a pool thread. The log line runs only after the write completes.
+        /// The write runs on the UI thread, so the list can't change while it is written. The log
+        /// line runs only after the write completes.
         /// </summary>
-        private async void ApplyChanges(object obj)
+        private void ApplyChanges(object obj)
         {
-            //Wait without blocking UI & other Threads
-            await Task.Run(() => Writer.WriteFile(_memberFile, _members, "memberadmin"));
+            Writer.WriteFile(_memberFile, _members, "memberadmin");
             LogConsole.Log("MasterFile <Members.ralnetec> erfolgreich geändert", LogConsole.LogLevel.Detail);
         }
 

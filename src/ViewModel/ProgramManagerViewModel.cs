@@ -140,7 +140,7 @@ namespace RalneTec.ViewModel
         }
 
         /// <summary>
-        /// Loaded entries are always appended. With Override, the current list is emptied first.
+        /// Loaded entries are appended. With Override, the current list is emptied first.
         /// </summary>
         private void LoadExecute(object obj)
         {
@@ -155,8 +155,8 @@ namespace RalneTec.ViewModel
             {
                 var result = Reader.ReadFile(ofd.FileName, _managedApplications, "programm") as ManagedAppCollection;
 
-                // Override is the default. It stays in force when the dialog is not shown or is
-                // closed without OK, so the current list is cleared in those cases too.
+                // Override is the default. It stays in force when the dialog is not shown; closing
+                // the dialog without a choice loads nothing.
                 OverrideDialog.OverrideMode overrideMode = OverrideDialog.OverrideMode.Override;
 
                 // The choice is only offered when both lists are non-empty. Loading a file with no
@@ -173,6 +173,7 @@ namespace RalneTec.ViewModel
                     {
                         overrideMode = overrideDialog.OverrideResult;
                     }
+                    else return;
                 }
 
                 if (overrideMode == OverrideDialog.OverrideMode.Override) _managedApplications.Clear();

@@ -36,9 +36,11 @@ namespace RalneTec.converter
                     {
                         // Only a missing file falls back to the placeholder image. Other failures,
                         // such as an invalid path, are not caught here.
-                        Icon icon = Icon.ExtractAssociatedIcon(imagepath);
-                        ImageSource imagesource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                        return imagesource;
+                        using (Icon icon = Icon.ExtractAssociatedIcon(imagepath))
+                        {
+                            ImageSource imagesource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                            return imagesource;
+                        }
                     }
                     catch (FileNotFoundException)
                     {

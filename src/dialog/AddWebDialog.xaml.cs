@@ -63,11 +63,13 @@ namespace RalneTec.dialog
             {
                 if (!MainWindow.WebDictionary.ContainsKey(dumpURL))
                 {
-                    WebClient webClient = new WebClient();
-                    // The full URL as typed, not the stripped host, is passed as the domain
-                    // parameter.
-                    string SourceURL = "https://www.google.com/s2/favicons?sz=64&domain=" + URL;
-                    webClient.DownloadFile(SourceURL, AppSettings.FavIconPath + "\\" + dumpURL + ".png");
+                    using (WebClient webClient = new WebClient())
+                    {
+                        // The full URL as typed, not the stripped host, is passed as the domain
+                        // parameter.
+                        string SourceURL = "https://www.google.com/s2/favicons?sz=64&domain=" + URL;
+                        webClient.DownloadFile(SourceURL, AppSettings.FavIconPath + "\\" + dumpURL + ".png");
+                    }
                     // The entry is added only after the download returns, so a failed download
                     // leaves no key and is tried again next time.
                     MainWindow.WebDictionary.Add(dumpURL, (AppSettings.FavIconPath + "\\" + dumpURL + ".png"));

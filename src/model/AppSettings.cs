@@ -292,11 +292,11 @@ namespace RalneTec.model
         {
             if (IsMultiMonitor)
             {
-                this.SetField(ref this._appMultiMonitorWidth, value, nameof(SetWidth));
+                this.SetField(ref this._appMultiMonitorWidth, value, nameof(AppWidth));
             }
             else
             {
-                this.SetField(ref this._appWidth, value, nameof(SetWidth));
+                this.SetField(ref this._appWidth, value, nameof(AppWidth));
             }
         }
         private int GetWidth()
@@ -309,11 +309,11 @@ namespace RalneTec.model
         {
             if (IsMultiMonitor)
             {
-                this.SetField(ref this._appMultiMonitorHeight, value, nameof(SetHeight));
+                this.SetField(ref this._appMultiMonitorHeight, value, nameof(AppHeight));
             }
             else
             {
-                this.SetField(ref this._appHeight, value, nameof(SetHeight));
+                this.SetField(ref this._appHeight, value, nameof(AppHeight));
             }
         }
         private int GetHeight()
@@ -326,11 +326,11 @@ namespace RalneTec.model
         {
             if (IsMultiMonitor)
             {
-                this.SetField(ref this._appMultiMonitorLeft, value, nameof(SetLeft));
+                this.SetField(ref this._appMultiMonitorLeft, value, nameof(AppLeft));
             }
             else
             {
-                this.SetField(ref this._appLeft, value, nameof(SetLeft));
+                this.SetField(ref this._appLeft, value, nameof(AppLeft));
             }
         }
         private int GetLeft()
@@ -343,11 +343,11 @@ namespace RalneTec.model
         {
             if (IsMultiMonitor)
             {
-                this.SetField(ref this._appMultiMonitorTop, value, nameof(SetTop));
+                this.SetField(ref this._appMultiMonitorTop, value, nameof(AppTop));
             }
             else
             {
-                this.SetField(ref this._appTop, value, nameof(SetTop));
+                this.SetField(ref this._appTop, value, nameof(AppTop));
             }
         }
         private int GetTop()

@@ -42,9 +42,10 @@ namespace RalneTec.model
                         }
                         catch (Exception e)
                         {
-                            // A copy failure only shows a message, and the possibly partial file
-                            // is still deserialised below, where it will usually throw.
+                            // A copy failure shows a message and is passed on, so the partial
+                            // file is never deserialised.
                             MessageBox.Show(e.Message);
+                            throw;
                         }
                     }
                 }

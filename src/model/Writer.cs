@@ -32,12 +32,12 @@ namespace RalneTec.model
             }
 
             FileInfo webDic = new FileInfo(path);
-            FileInfo webDicJson = new FileInfo(pathToWrite);
+            // Compressed next to the temporary file and copied over the target only once that
+            // worked, so a failed save leaves the old file as it was.
+            FileInfo webDicJson = new FileInfo(path + ".gz");
 
             using (FileStream originalFileStream = webDic.OpenRead())
             {
-                // Create truncates an existing target, so a failed copy leaves a broken file
-                // rather than the old one.
                 using (FileStream compressedFileStream = webDicJson.Create())
                 {
                     // Disposing the GZipStream writes the gzip trailer. It must close before the
@@ -51,12 +51,15 @@ namespace RalneTec.model
                         catch (Exception e)
                         {
                             MessageBox.Show(e.Message);
+                            return;
                         }
 
                     }
                 }
             }
 
+            File.Copy(webDicJson.FullName, pathToWrite, true);
+            webDicJson.Delete();
             File.Delete(path);
         }
 
@@ -76,7 +79,9 @@ namespace RalneTec.model
             }
 
             FileInfo webDic = new FileInfo(path);
-            FileInfo webDicJson = new FileInfo(pathToWrite);
+            // Compressed next to the temporary file and copied over the target only once that
+            // worked, so a failed save leaves the old file as it was.
+            FileInfo webDicJson = new FileInfo(path + ".gz");
 
             using (FileStream originalFileStream = webDic.OpenRead())
             {
@@ -91,12 +96,15 @@ namespace RalneTec.model
                         catch (Exception e)
                         {
                             MessageBox.Show(e.Message);
+                            return;
                         }
 
                     }
                 }
             }
 
+            File.Copy(webDicJson.FullName, pathToWrite, true);
+            webDicJson.Delete();
             File.Delete(path);
         }
     }
