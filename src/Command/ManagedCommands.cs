@@ -183,7 +183,11 @@ namespace RalneTec.Command {
 
             if (dialog.ShowDialog() == true) {
                 PhoneEntryCollection pec = PhonebookCutter.ConvertTextFileToPhonebookCollection(dialog.FileName);
-                Writer.WriteFile(AppSettings.PhonebookTeamPath, pec, "phone");
+                try {
+                    Writer.WriteFile(AppSettings.PhonebookTeamPath, pec, "phone");
+                } catch (IOException e) {
+                    LogConsole.Log($"Das Telefonbuch konnte nicht auf das Teamlaufwerk geschrieben werden: {e.Message}", LogConsole.LogLevel.Warning);
+                }
             }
         }
 

@@ -34,12 +34,19 @@ namespace RalneTec.ViewModel
 
         /// <summary>
         /// The write runs on the UI thread, so the list can't change while it is written. The log
-        /// line runs only after the write completes.
+        /// line runs only after the write completes; a team drive that can't be reached is logged.
         /// </summary>
         private void ApplyChanges(object obj)
         {
-            Writer.WriteFile(_memberFile, _members, "memberadmin");
-            LogConsole.Log("MasterFile <Members.ralnetec> erfolgreich geändert", LogConsole.LogLevel.Detail);
+            try
+            {
+                Writer.WriteFile(_memberFile, _members, "memberadmin");
+                LogConsole.Log("MasterFile <Members.ralnetec> erfolgreich geändert", LogConsole.LogLevel.Detail);
+            }
+            catch (IOException e)
+            {
+                LogConsole.Log($"Die MasterFile <Members.ralnetec> konnte nicht gespeichert werden: {e.Message}", LogConsole.LogLevel.Warning);
+            }
         }
 
         private bool DeleteCanExecute(object obj) => _members.Count > 0;
