@@ -80,7 +80,7 @@ namespace RalneTec {
 
             ((ProgramManagerViewModel)FindResource("ProgramManagerViewModel")).WriteFilesToDisk();
             ((AutostartViewModel)FindResource("AutostartViewModel")).WriteFileToDisk();
-            ((MemberViewModel)FindResource("MemberViewModel")).WriteFileTodisk();
+            ((MemberViewModel)FindResource("MemberViewModel")).WriteFileToDisk();
         }
 
         private void Button_Click (object sender, RoutedEventArgs e) {

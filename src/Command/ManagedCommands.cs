@@ -23,7 +23,7 @@ namespace RalneTec.Command {
 
         public static ICommand ExportConsoleCommand { get; internal set; }
 
-        public static ICommand ToolAdministrationCOmmand { get; internal set; }
+        public static ICommand ToolAdministrationCommand { get; internal set; }
 
         public static ICommand ManualUpdateCommand { get; internal set; }
 
@@ -40,7 +40,7 @@ namespace RalneTec.Command {
             OpenMemberAdministrationCommand = new RelayCommand(OpenMemberAdministrationExecute, null);
             OpenPhonebookCutterCommand = new RelayCommand(OpenPhonebookCutter, null);
             ExportConsoleCommand = new RelayCommand(ExportConsoleExecute, null);
-            ToolAdministrationCOmmand = new RelayCommand(ToolAdminsistrationExecute, null);
+            ToolAdministrationCommand = new RelayCommand(ToolAdministrationExecute, null);
             ManualUpdateCommand = new RelayCommand(ManualUpdateExecute, null);
             ProgramUpdateCommand = new RelayCommand(ProgramUpdateExecute, null);
             EmergencySetupCommand = new RelayCommand(EmergencySetupExecute, null);
@@ -209,7 +209,7 @@ namespace RalneTec.Command {
         /// <summary>
         /// Opens the application's settings. Closing the dialog with OK saves them.
         /// </summary>
-        private static void ToolAdminsistrationExecute (object obj) {
+        private static void ToolAdministrationExecute (object obj) {
             ToolAdministrationDialog w = new ToolAdministrationDialog {
                 Owner = MainWindow.AppReference,
                 Top = MainWindow.AppReference.Top + 10,

@@ -37,7 +37,7 @@ namespace RalneTec.ViewModel
 
         public System.Windows.Input.ICommand AutostartExecuteSelectedCommand { get; internal set; }
 
-        public System.Windows.Input.ICommand AutostartExecuteAllComand { get; internal set; }
+        public System.Windows.Input.ICommand AutostartExecuteAllCommand { get; internal set; }
 
         private void InitializeCommands()
         {
@@ -47,8 +47,8 @@ namespace RalneTec.ViewModel
             AutostartRemoveAllCommand = new RelayCommand(new Action<object>(RemoveAllExecute), CanExecuteWithEntriesOnly);
             AutostartRemoveSelectedCommand = new RelayCommand(new Action<object>(RemoveSelectedExecute), CanExecuteWithEntriesOnly);
             AutostartSaveConfigCommand = new RelayCommand(new Action<object>(SaveConfigExecute), CanExecuteWithEntriesOnly);
-            AutostartLoadConfigCommand = new RelayCommand(new Action<object>(LoadCnfigExecute), CanAlwaysExecute);
-            AutostartExecuteAllComand = new RelayCommand(new Action<object>(ExecuteAllExecute), CanExecuteWithEntriesOnly);
+            AutostartLoadConfigCommand = new RelayCommand(new Action<object>(LoadConfigExecute), CanAlwaysExecute);
+            AutostartExecuteAllCommand = new RelayCommand(new Action<object>(ExecuteAllExecute), CanExecuteWithEntriesOnly);
             AutostartExecuteSelectedCommand = new RelayCommand(new Action<object>(ExecuteSelectedExecute), CanExecuteWithEntriesOnly);
         }
 
@@ -115,7 +115,7 @@ namespace RalneTec.ViewModel
             }
         }
 
-        private void LoadCnfigExecute(object obj)
+        private void LoadConfigExecute(object obj)
         {
             System.Windows.Forms.OpenFileDialog dlgOpen = new System.Windows.Forms.OpenFileDialog
             {
@@ -163,9 +163,9 @@ namespace RalneTec.ViewModel
         /// </summary>
         private void CopyToCollection(ManagedAppCollection collection)
         {
-            foreach (var mAPp in collection)
+            foreach (var mApp in collection)
             {
-                _autostarts.Add(mAPp);
+                _autostarts.Add(mApp);
             }
             LogConsole.Log("Konfigruation erfolgreich geladen", LogConsole.LogLevel.Detail);
         }

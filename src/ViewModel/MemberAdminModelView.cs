@@ -28,7 +28,7 @@ namespace RalneTec.ViewModel
         private void InitializeCommands()
         {
             NewCommand = new RelayCommand(new System.Action<object>(AddNewExecute), null);
-            DeleteCommand = new RelayCommand(new System.Action<object>(DeleteExeecute), new System.Predicate<object>(DeleteCanExecute));
+            DeleteCommand = new RelayCommand(new System.Action<object>(DeleteExecute), new System.Predicate<object>(DeleteCanExecute));
             ApplyChangesCommand = new RelayCommand(new System.Action<object>(ApplyChanges), null);
         }
 
@@ -51,7 +51,7 @@ namespace RalneTec.ViewModel
 
         private bool DeleteCanExecute(object obj) => _members.Count > 0;
 
-        private void DeleteExeecute(object obj)
+        private void DeleteExecute(object obj)
         {
             _members.Remove((ALTAVELMember)MemberView.CurrentItem);
         }

@@ -166,7 +166,7 @@ namespace RalneTec.ViewModel
         /// Only the custom members are written out. Members read from the member file are never
         /// saved back from here.
         /// </summary>
-        internal void WriteFileTodisk()
+        internal void WriteFileToDisk()
         {
             Writer.WriteFile(AppSettings.CustomFilePath, _customList, "memberdisk");
         }

@@ -79,12 +79,12 @@ namespace RalneTec.ViewModel
         /// Gets or sets the filter company.
         /// </summary>
         /// <value>The filter company.</value>
-        public string FilgerCompany
+        public string FilterCompany
         {
             get => _filterCompany;
             set
             {
-                SetField(ref _filterCompany, value, "FilgerCompany");
+                SetField(ref _filterCompany, value, "FilterCompany");
                 ApplyFilters();
             }
         }
@@ -182,7 +182,7 @@ namespace RalneTec.ViewModel
 
             return Contains(entry.Lastname, this.FilterLastname)
                 && Contains(entry.Prename, this.FilterPrename)
-                && Contains(entry.Company, this.FilgerCompany)
+                && Contains(entry.Company, this.FilterCompany)
                 && Contains(entry.Unit, this.FilterUnit)
                 && Contains(entry.KID, this.FilterKID)
                 && Contains(entry.Supervisor, this.FilterSupervisor)

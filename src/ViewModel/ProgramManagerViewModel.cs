@@ -41,7 +41,7 @@ namespace RalneTec.ViewModel
         public System.Windows.Input.ICommand ProgramManagerLoadConfig { get; internal set; }
         public System.Windows.Input.ICommand ProgramManagerDoubleClick { get; internal set; }
         public System.Windows.Input.ICommand ProgramManagerRefresh { get; internal set; }
-        public System.Windows.Input.ICommand ProgramManagerClosEditor { get; internal set; }
+        public System.Windows.Input.ICommand ProgramManagerCloseEditor { get; internal set; }
         #endregion
 
         #region -- Initialisierung der Command-Properties --
@@ -75,7 +75,7 @@ namespace RalneTec.ViewModel
             //Aktualiserung
             ProgramManagerRefresh = new RelayCommand(Refresh);
             //Schließen
-            ProgramManagerClosEditor = new RelayCommand(CloseEditor);
+            ProgramManagerCloseEditor = new RelayCommand(CloseEditor);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace RalneTec.dialog
             {
                 GroupBox.Visibility = Visibility.Visible;
                 GroupInsert.Visibility = Visibility.Visible;
-                GroupInserText.Visibility = Visibility.Visible;
+                GroupInsertText.Visibility = Visibility.Visible;
 
                 for (int i = 0; i < groupList.Count; i++)
                 {

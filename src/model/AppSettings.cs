@@ -195,11 +195,11 @@ namespace RalneTec.model
                     _managedAppImageSize = 4
                 };
             }
-            AppSettings.OverrrideLoadedData(temp);
+            AppSettings.OverrideLoadedData(temp);
         }
 
         //Werte werden temporär für andere Klassen in der App gespeichert
-        public static void OverrrideLoadedData(AppSettings s)
+        public static void OverrideLoadedData(AppSettings s)
         {
             Settings._appMultiMonitorWidth = s._appMultiMonitorWidth;
             Settings._appMultiMonitorHeight = s._appMultiMonitorHeight;
