@@ -44,11 +44,11 @@ namespace RalneTec.dialog
         /// <param name="e"></param>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog openFileDialog = new System.Windows.Forms.FolderBrowserDialog();
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Only the path is filled in. The name must still be typed before OK is accepted.
-                FolderPath.Text = openFileDialog.SelectedPath;
+                FolderPath.Text = folderBrowserDialog.SelectedPath;
             }
         }
 

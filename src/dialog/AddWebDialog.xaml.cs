@@ -57,22 +57,22 @@ namespace RalneTec.dialog
 
         public void ExtractFavIcon(string URL)
         {
-            string dumpURL = URL.Replace("http://", "").Replace("https://", "").Replace("www.", "");
-            if (dumpURL.Contains("/")) dumpURL = dumpURL.Substring(0, dumpURL.IndexOf("/"));
+            string host = URL.Replace("http://", "").Replace("https://", "").Replace("www.", "");
+            if (host.Contains("/")) host = host.Substring(0, host.IndexOf("/"));
             try
             {
-                if (!MainWindow.WebDictionary.ContainsKey(dumpURL))
+                if (!MainWindow.WebDictionary.ContainsKey(host))
                 {
                     using (WebClient webClient = new WebClient())
                     {
                         // The full URL as typed, not the stripped host, is passed as the domain
                         // parameter.
                         string SourceURL = "https://www.google.com/s2/favicons?sz=64&domain=" + URL;
-                        webClient.DownloadFile(SourceURL, AppSettings.FavIconPath + "\\" + dumpURL + ".png");
+                        webClient.DownloadFile(SourceURL, AppSettings.FavIconPath + "\\" + host + ".png");
                     }
                     // The entry is added only after the download returns, so a failed download
                     // leaves no key and is tried again next time.
-                    MainWindow.WebDictionary.Add(dumpURL, (AppSettings.FavIconPath + "\\" + dumpURL + ".png"));
+                    MainWindow.WebDictionary.Add(host, (AppSettings.FavIconPath + "\\" + host + ".png"));
                 }
             }
             catch (WebException ex)

@@ -143,22 +143,22 @@ namespace RalneTec.model
                     SetWebIcon();
                     // Web types look their image up from the host part of the URL in the favicon
                     // dictionary.
-                    _imageIconSource = GetImageFromDirectory(_path);
+                    _imageIconSource = GetImageFromDictionary(_path);
                     break;
 
                 case ApplicationType.Firefox:
                     SetWebIcon();
-                    _imageIconSource = GetImageFromDirectory(_path);
+                    _imageIconSource = GetImageFromDictionary(_path);
                     break;
 
                 case ApplicationType.Edge:
                     SetWebIcon();
-                    _imageIconSource = GetImageFromDirectory(_path);
+                    _imageIconSource = GetImageFromDictionary(_path);
                     break;
 
                 case ApplicationType.Website:
                     SetWebIcon();
-                    _imageIconSource = GetImageFromDirectory(_path);
+                    _imageIconSource = GetImageFromDictionary(_path);
                     break;
 
                 case ApplicationType.Folder:
@@ -173,17 +173,17 @@ namespace RalneTec.model
             }
         }
 
-        private string GetImageFromDirectory(string URL)
+        private string GetImageFromDictionary(string URL)
         {
             try
             {
-                string _param = URL.Replace("http://", "").Replace("https://", "").Replace("www.", "");
+                string host = URL.Replace("http://", "").Replace("https://", "").Replace("www.", "");
 
-                if (_param.Contains("/"))
-                    _param = _param.Substring(0, _param.IndexOf("/"));
+                if (host.Contains("/"))
+                    host = host.Substring(0, host.IndexOf("/"));
 
                 // An unknown host raises KeyNotFoundException, which falls back to the 404 icon.
-                return MainWindow.WebDictionary[_param];
+                return MainWindow.WebDictionary[host];
             }
             catch (KeyNotFoundException)
             {

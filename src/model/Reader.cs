@@ -24,9 +24,9 @@ namespace RalneTec.model
             // Decompresses to a temporary file, then deserialises from that file. Returns an
             // object of the runtime type of objectToRead.
             object obj;
-            var _temp = new FileInfo(pathToRead);
+            var compressedFile = new FileInfo(pathToRead);
 
-            using (FileStream file = _temp.OpenRead())
+            using (FileStream file = compressedFile.OpenRead())
             {
                 // The temp name keeps concurrent reads of different files apart. The c:\temp
                 // folder is made by StartUpChecker at start.
@@ -53,8 +53,8 @@ namespace RalneTec.model
                 using (XmlReader reader = XmlReader.Create(decompressedFile))
                 {
                     // objectToRead only supplies the type; its contents are never read.
-                    var json = new DataContractSerializer(objectToRead.GetType());
-                    obj = json.ReadObject(reader);
+                    var serializer = new DataContractSerializer(objectToRead.GetType());
+                    obj = serializer.ReadObject(reader);
                 }
                 // The temp file is deleted only on success. If ReadObject throws, it stays on
                 // disk.

@@ -25,20 +25,18 @@ namespace RalneTec.model
             string path = @"c:\temp\gz.txt";
             using (XmlWriter writer = XmlWriter.Create(path))
             {
-                DataContractSerializer json = new DataContractSerializer(objectToWrite.GetType());
-                // Written as plain XML by DataContractSerializer; the variable name aside, no JSON
-                // is involved.
-                json.WriteObject(writer, objectToWrite);
+                DataContractSerializer serializer = new DataContractSerializer(objectToWrite.GetType());
+                serializer.WriteObject(writer, objectToWrite);
             }
 
-            FileInfo webDic = new FileInfo(path);
+            FileInfo xmlFile = new FileInfo(path);
             // Compressed next to the temporary file and copied over the target only once that
             // worked, so a failed save leaves the old file as it was.
-            FileInfo webDicJson = new FileInfo(path + ".gz");
+            FileInfo compressedFile = new FileInfo(path + ".gz");
 
-            using (FileStream originalFileStream = webDic.OpenRead())
+            using (FileStream originalFileStream = xmlFile.OpenRead())
             {
-                using (FileStream compressedFileStream = webDicJson.Create())
+                using (FileStream compressedFileStream = compressedFile.Create())
                 {
                     // Disposing the GZipStream writes the gzip trailer. It must close before the
                     // file stream, which the nesting ensures.
@@ -58,8 +56,8 @@ namespace RalneTec.model
                 }
             }
 
-            File.Copy(webDicJson.FullName, pathToWrite, true);
-            webDicJson.Delete();
+            File.Copy(compressedFile.FullName, pathToWrite, true);
+            compressedFile.Delete();
             File.Delete(path);
         }
 
@@ -74,18 +72,18 @@ namespace RalneTec.model
             string path = @"c:\temp\gz.txt";
             using (XmlWriter writer = XmlWriter.Create(path))
             {
-                DataContractSerializer json = new DataContractSerializer(collection.GetType());
-                json.WriteObject(writer, collection);
+                DataContractSerializer serializer = new DataContractSerializer(collection.GetType());
+                serializer.WriteObject(writer, collection);
             }
 
-            FileInfo webDic = new FileInfo(path);
+            FileInfo xmlFile = new FileInfo(path);
             // Compressed next to the temporary file and copied over the target only once that
             // worked, so a failed save leaves the old file as it was.
-            FileInfo webDicJson = new FileInfo(path + ".gz");
+            FileInfo compressedFile = new FileInfo(path + ".gz");
 
-            using (FileStream originalFileStream = webDic.OpenRead())
+            using (FileStream originalFileStream = xmlFile.OpenRead())
             {
-                using (FileStream compressedFileStream = webDicJson.Create())
+                using (FileStream compressedFileStream = compressedFile.Create())
                 {
                     using (GZipStream compressionStream = new GZipStream(compressedFileStream, CompressionMode.Compress))
                     {
@@ -103,8 +101,8 @@ namespace RalneTec.model
                 }
             }
 
-            File.Copy(webDicJson.FullName, pathToWrite, true);
-            webDicJson.Delete();
+            File.Copy(compressedFile.FullName, pathToWrite, true);
+            compressedFile.Delete();
             File.Delete(path);
         }
     }
