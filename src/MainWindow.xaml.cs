@@ -54,7 +54,7 @@ namespace RalneTec {
         public void OverrideAppSettings () {
             AppSettings sett = (AppSettings)FindResource("AppSettings");
             Console.WriteLine(sett.GetType());
-            AppSettings.LoadExistingConfig((AppSettings)sett);          
+            AppSettings.LoadExistingConfig(sett);          
         }
 
 

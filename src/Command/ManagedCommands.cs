@@ -85,7 +85,7 @@ namespace RalneTec.Command {
         }
 
         private static void StartEmergencyURL () {
-            Process p = Process.Start("https://emergency-gateway.example");
+            Process.Start("https://emergency-gateway.example");
         }
 
         private static bool ConnectToWLAN (AccessPoint ap) {
@@ -115,29 +115,19 @@ namespace RalneTec.Command {
 
                     LogConsole.Log("Auf das Updatesystem konnte aufgrund von Ordner-Problemen nicht zugegriffen werden!", LogConsole.LogLevel.Warning);
                 } else {
-                    LogConsole.Log($"{"Error_Code_0x001"}: Message" + e.Message, LogConsole.LogLevel.Error);
-                    LogConsole.Log($"{"Error_Code_0x001"}: Stack" + e.StackTrace, LogConsole.LogLevel.Error);
-                    LogConsole.Log($"{"Error_Code_0x001"}: Source" + e.Source, LogConsole.LogLevel.Error);
-                    LogConsole.Log($"{"Error_Code_0x001"}: InnerEx" + e.InnerException, LogConsole.LogLevel.Error);
+                    LogConsole.Log("Error_Code_0x001: Message" + e.Message, LogConsole.LogLevel.Error);
+                    LogConsole.Log("Error_Code_0x001: Stack" + e.StackTrace, LogConsole.LogLevel.Error);
+                    LogConsole.Log("Error_Code_0x001: Source" + e.Source, LogConsole.LogLevel.Error);
+                    LogConsole.Log("Error_Code_0x001: InnerEx" + e.InnerException, LogConsole.LogLevel.Error);
                 }
             }
         }
 
         private static void ManualUpdateExecute(object obj) {
 
-            string teamPhonePath, teamMemberPath, memberPath, phonebookPath;
-
-            {
-
-                teamPhonePath = AppSettings.PhonebookTeamPath;
-                teamMemberPath = AppSettings.MemberTeamPath;
-                phonebookPath = AppSettings.PhonebookFilePath;
-                memberPath = AppSettings.MemberFilePath;
-            }
-
             try {
-                File.Copy(teamPhonePath, phonebookPath, true);
-                File.Copy(teamMemberPath, memberPath, true);
+                File.Copy(AppSettings.PhonebookTeamPath, AppSettings.PhonebookFilePath, true);
+                File.Copy(AppSettings.MemberTeamPath, AppSettings.MemberFilePath, true);
                 LogConsole.Log("Telefonbuch- und Member-Files erfolgreich manuell kopiert. Diese sind nach einem Neustart des Programms verfügbar", LogConsole.LogLevel.Detail);
             } catch (FileNotFoundException) {
                 LogConsole.Log("Die Master-Files konnten nicht gefunden werden. Scheinbar wurden sie gelöscht. Bitte wenden Sie sich an den Administrator", LogConsole.LogLevel.Warning);
@@ -159,7 +149,7 @@ namespace RalneTec.Command {
             LogConsole l = LogConsole.Logger;
 
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs");
-            string filePath = path + $"\\{"LOGS"}_{DateTime.Now.ToString("HHmmss")}.rtf";
+            string filePath = path + $"\\LOGS_{DateTime.Now.ToString("HHmmss")}.rtf";
 
             if (!Directory.Exists(path)) Directory.CreateDirectory(path);
             if (!File.Exists(filePath)) File.Create(filePath).Close();

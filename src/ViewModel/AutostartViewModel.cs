@@ -3,7 +3,6 @@ using RalneTec.dialog;
 using RalneTec.model;
 using System;
 using System.IO;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
@@ -41,15 +40,15 @@ namespace RalneTec.ViewModel
 
         private void InitializeCommands()
         {
-            AutostartNewAppCommand = new RelayCommand(new Action<object>(AddNewAppExecute), CanAlwaysExecute);
-            AutostartNewWebCommand = new RelayCommand(new Action<object>(AddNewWebExecute), CanAlwaysExecute);
-            AutostartNewFolderCommand = new RelayCommand(new Action<object>(AddNewFolderExecute), CanAlwaysExecute);
-            AutostartRemoveAllCommand = new RelayCommand(new Action<object>(RemoveAllExecute), CanExecuteWithEntriesOnly);
-            AutostartRemoveSelectedCommand = new RelayCommand(new Action<object>(RemoveSelectedExecute), CanExecuteWithEntriesOnly);
-            AutostartSaveConfigCommand = new RelayCommand(new Action<object>(SaveConfigExecute), CanExecuteWithEntriesOnly);
-            AutostartLoadConfigCommand = new RelayCommand(new Action<object>(LoadConfigExecute), CanAlwaysExecute);
-            AutostartExecuteAllCommand = new RelayCommand(new Action<object>(ExecuteAllExecute), CanExecuteWithEntriesOnly);
-            AutostartExecuteSelectedCommand = new RelayCommand(new Action<object>(ExecuteSelectedExecute), CanExecuteWithEntriesOnly);
+            AutostartNewAppCommand = new RelayCommand(AddNewAppExecute, CanAlwaysExecute);
+            AutostartNewWebCommand = new RelayCommand(AddNewWebExecute, CanAlwaysExecute);
+            AutostartNewFolderCommand = new RelayCommand(AddNewFolderExecute, CanAlwaysExecute);
+            AutostartRemoveAllCommand = new RelayCommand(RemoveAllExecute, CanExecuteWithEntriesOnly);
+            AutostartRemoveSelectedCommand = new RelayCommand(RemoveSelectedExecute, CanExecuteWithEntriesOnly);
+            AutostartSaveConfigCommand = new RelayCommand(SaveConfigExecute, CanExecuteWithEntriesOnly);
+            AutostartLoadConfigCommand = new RelayCommand(LoadConfigExecute, CanAlwaysExecute);
+            AutostartExecuteAllCommand = new RelayCommand(ExecuteAllExecute, CanExecuteWithEntriesOnly);
+            AutostartExecuteSelectedCommand = new RelayCommand(ExecuteSelectedExecute, CanExecuteWithEntriesOnly);
         }
 
         private bool CanAlwaysExecute(object obj) => true;
@@ -141,7 +140,7 @@ namespace RalneTec.ViewModel
                     {
                         Top = MainWindow.AppReference.Top + 10,
                         Left = MainWindow.AppReference.Left + MainWindow.AppReference.Width / 2,
-                        Owner = (Window)MainWindow.AppReference
+                        Owner = MainWindow.AppReference
                     };
 
                     if (dlg.ShowDialog() == true)
@@ -193,10 +192,9 @@ namespace RalneTec.ViewModel
             if (File.Exists(_path))
             {
                 // FileVersion 2
-                ManagedAppCollection collection = new ManagedAppCollection();
-                // The result of ReadFile replaces the fresh collection. The cast throws if
-                // ReadFile returns another type.
-                collection = (ManagedAppCollection)Reader.ReadFile(_path, collection, "autostart2");
+                // The fresh collection only gives ReadFile the type. The cast throws if ReadFile
+                // returns another type.
+                ManagedAppCollection collection = (ManagedAppCollection)Reader.ReadFile(_path, new ManagedAppCollection(), "autostart2");
                 CopyToCollection(collection);
             }
         }
@@ -230,7 +228,7 @@ namespace RalneTec.ViewModel
         {
             AddFolderDialog dlg = new AddFolderDialog
             {
-                Owner = (Window)MainWindow.AppReference,
+                Owner = MainWindow.AppReference,
                 Top = MainWindow.AppReference.Top + 10,
                 Left = MainWindow.AppReference.Left + MainWindow.AppReference.ActualWidth / 2
             };
@@ -251,7 +249,7 @@ namespace RalneTec.ViewModel
         {
             AddWebDialog dlg = new AddWebDialog
             {
-                Owner = (Window)MainWindow.AppReference,
+                Owner = MainWindow.AppReference,
                 Top = MainWindow.AppReference.Top + 10,
                 Left = MainWindow.AppReference.Left + MainWindow.AppReference.ActualWidth / 2
             };
@@ -270,7 +268,7 @@ namespace RalneTec.ViewModel
         {
             AddAppDialog dlg = new AddAppDialog(false, null)
             {
-                Owner = (Window)MainWindow.AppReference,
+                Owner = MainWindow.AppReference,
                 Top = MainWindow.AppReference.Top + 10,
                 Left = MainWindow.AppReference.Left + MainWindow.AppReference.ActualWidth / 2
             };

@@ -21,8 +21,8 @@ namespace RalneTec.ViewModel
         private void InitializeCommands()
         {
             // ApplyChangesCommand is never assigned here, so it stays null.
-            NewEntryCommand = new RelayCommand(new System.Action<object>(NewEntryExecute), null);
-            DeleteEntryCommand = new RelayCommand(new System.Action<object>(DeleteEntryExecute), new System.Predicate<object>(DeleteEntryCanExecute));
+            NewEntryCommand = new RelayCommand(NewEntryExecute, null);
+            DeleteEntryCommand = new RelayCommand(DeleteEntryExecute, DeleteEntryCanExecute);
         }
 
         private bool DeleteEntryCanExecute(object obj) => _customs.Count > 0;

@@ -27,9 +27,9 @@ namespace RalneTec.ViewModel
 
         private void InitializeCommands()
         {
-            NewCommand = new RelayCommand(new System.Action<object>(AddNewExecute), null);
-            DeleteCommand = new RelayCommand(new System.Action<object>(DeleteExecute), new System.Predicate<object>(DeleteCanExecute));
-            ApplyChangesCommand = new RelayCommand(new System.Action<object>(ApplyChanges), null);
+            NewCommand = new RelayCommand(AddNewExecute, null);
+            DeleteCommand = new RelayCommand(DeleteExecute, DeleteCanExecute);
+            ApplyChangesCommand = new RelayCommand(ApplyChanges, null);
         }
 
         /// <summary>

@@ -390,9 +390,7 @@ namespace RalneTec.ViewModel
             string filePath = AppSettings.ProgramManagerFilePath;
             if (File.Exists(filePath))
             {
-                ManagedAppCollection os = new ManagedAppCollection();
-                //Test
-                os = (ManagedAppCollection)Reader.ReadFile(filePath, os, "pmm");
+                ManagedAppCollection os = (ManagedAppCollection)Reader.ReadFile(filePath, new ManagedAppCollection(), "pmm");
                 CopyToCollection(os);
                 LogConsole.Log("PgrogramManager-Files erfolgreich geladen", LogConsole.LogLevel.Detail);
             }

@@ -18,7 +18,7 @@ namespace RalneTec.converter
         {
             // A value that is not a FontArt, including null, gives Times New Roman, as does
             // TimesNewRoman itself.
-            dynamic fontart = value switch
+            return value switch
             {
                 FontArt item => item switch
                 {
@@ -28,7 +28,6 @@ namespace RalneTec.converter
                 },
                 _ => new FontFamily("Times New Roman"),
             };
-            return fontart;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

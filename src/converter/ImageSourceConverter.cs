@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
-using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 namespace RalneTec.converter
@@ -38,8 +37,7 @@ namespace RalneTec.converter
                         // such as an invalid path, are not caught here.
                         using (Icon icon = Icon.ExtractAssociatedIcon(imagepath))
                         {
-                            ImageSource imagesource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                            return imagesource;
+                            return Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
                         }
                     }
                     catch (FileNotFoundException)

@@ -554,7 +554,7 @@ namespace RalneTec.model
         /// </summary>
         private void CalculateFontSize()
         {
-           byte result = (byte)(Convert.ToByte(ManagedAppOffset) + Convert.ToByte(FontSize) - 4);
+           byte result = (byte)(ManagedAppOffset + Convert.ToByte(FontSize) - 4);
             SetField(ref _managedAppFontSize, result, nameof(ManagedAppFontSize));
         }
 

@@ -51,7 +51,7 @@ namespace RalneTec.model
             {
                 // Runs on a pool thread, so every log call below has to be marshalled to the
                 // console's UI thread through its Dispatcher.
-                Process proc = Process.Start(path, args);
+                Process.Start(path, args);
                 LogConsole.Logger.Dispatcher.Invoke(() => LogConsole.Log(message: $"Program <{path}> erfolgreich gestartet", LogConsole.LogLevel.Detail));
             }
             catch (FileNotFoundException)
@@ -78,17 +78,17 @@ namespace RalneTec.model
                 switch (type)
                 {
                     case ApplicationType.Chrome:
-                        Process proc = Process.Start("chrome.exe", path);
+                        Process.Start("chrome.exe", path);
                         break;
 
                     case ApplicationType.Firefox:
-                        Process proc1 = Process.Start("firefox.exe", path);
+                        Process.Start("firefox.exe", path);
                         break;
 
                     case ApplicationType.Edge:
                         // Edge is opened through its protocol handler, so the whole URL goes into
                         // one string with no separate arguments.
-                        Process proc2 = Process.Start("microsoft-edge:" + path);
+                        Process.Start("microsoft-edge:" + path);
                         break;
 
                     case ApplicationType.Website:
@@ -96,7 +96,7 @@ namespace RalneTec.model
                             path = "http://" + path;
 
                         // Starting a bare URL lets the shell open it in the default browser.
-                        Process proc3 = Process.Start(path);
+                        Process.Start(path);
                         break;
 
                     // InternetExplorer and unknown types start nothing but still reach the success
@@ -109,11 +109,11 @@ namespace RalneTec.model
                 }
                 // Logged after the switch, so types that started nothing are logged as opened as
                 // well.
-                LogConsole.Logger.Dispatcher.Invoke(() => LogConsole.Log(message: $"{type.ToString()} geöffnet: <{path}>", LogConsole.LogLevel.Detail));
+                LogConsole.Logger.Dispatcher.Invoke(() => LogConsole.Log(message: $"{type} geöffnet: <{path}>", LogConsole.LogLevel.Detail));
             }
             catch (Exception)
             {
-                LogConsole.Logger.Dispatcher.Invoke(() => LogConsole.Log(message: $"Fehler beim öffnen der Website: <{ path }> und dem Attribut: <{ type.ToString() }> - Solche Fehler bitte melden!", LogConsole.LogLevel.Warning));
+                LogConsole.Logger.Dispatcher.Invoke(() => LogConsole.Log(message: $"Fehler beim öffnen der Website: <{path}> und dem Attribut: <{type}> - Solche Fehler bitte melden!", LogConsole.LogLevel.Warning));
             }
         }
 
@@ -123,7 +123,7 @@ namespace RalneTec.model
             {
                 // Explorer is given the path as its argument, so a missing directory may not raise
                 // an exception here.
-                Process proc = Process.Start("explorer.exe", path);
+                Process.Start("explorer.exe", path);
             }
             catch (Exception)
             {
