@@ -390,8 +390,8 @@ namespace RalneTec.ViewModel
             string filePath = AppSettings.ProgramManagerFilePath;
             if (File.Exists(filePath))
             {
-                ManagedAppCollection os = (ManagedAppCollection)Reader.ReadFile(filePath, new ManagedAppCollection(), "pmm");
-                CopyToCollection(os);
+                ManagedAppCollection collection = (ManagedAppCollection)Reader.ReadFile(filePath, new ManagedAppCollection(), "pmm");
+                CopyToCollection(collection);
                 LogConsole.Log("PgrogramManager-Files erfolgreich geladen", LogConsole.LogLevel.Detail);
             }
         }
