@@ -24,9 +24,7 @@ namespace RalneTec.model
             // Decompresses to a temporary file, then deserialises from that file. Returns an
             // object of the runtime type of objectToRead.
             object obj;
-            var compressedFile = new FileInfo(pathToRead);
-
-            using (FileStream file = compressedFile.OpenRead())
+            using (FileStream file = File.OpenRead(pathToRead))
             {
                 // The temp name keeps concurrent reads of different files apart. The c:\temp
                 // folder is made by StartUpChecker at start.

@@ -29,12 +29,11 @@ namespace RalneTec.model
                 serializer.WriteObject(writer, objectToWrite);
             }
 
-            FileInfo xmlFile = new FileInfo(path);
             // Compressed next to the temporary file and copied over the target only once that
             // worked, so a failed save leaves the old file as it was.
             FileInfo compressedFile = new FileInfo(path + ".gz");
 
-            using (FileStream originalFileStream = xmlFile.OpenRead())
+            using (FileStream originalFileStream = File.OpenRead(path))
             {
                 using (FileStream compressedFileStream = compressedFile.Create())
                 {
@@ -76,12 +75,11 @@ namespace RalneTec.model
                 serializer.WriteObject(writer, collection);
             }
 
-            FileInfo xmlFile = new FileInfo(path);
             // Compressed next to the temporary file and copied over the target only once that
             // worked, so a failed save leaves the old file as it was.
             FileInfo compressedFile = new FileInfo(path + ".gz");
 
-            using (FileStream originalFileStream = xmlFile.OpenRead())
+            using (FileStream originalFileStream = File.OpenRead(path))
             {
                 using (FileStream compressedFileStream = compressedFile.Create())
                 {
